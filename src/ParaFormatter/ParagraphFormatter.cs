@@ -65,7 +65,8 @@ namespace ParaFormatter
             h_terminated = callbackTerminated;
             h_error = callbackError;
             _index = index;
-            _settings = fs;
+            Settings = fs;
+            SourceFile = new FileInfo(inFilepath);
         }
 
         ~ParagraphFormatter()
