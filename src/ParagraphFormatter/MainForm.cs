@@ -85,6 +85,10 @@ namespace ParagraphFormatter
 
         private void buttonOptions_Click(object sender, EventArgs e)
         {
+            using (var options = new OptionsForm())
+            {
+                options.ShowDialog(this);
+            }
         }
 
         #region Formatter callbacks

@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using ParagraphFormatter;
+using ParagraphFormatter.Properties;
 using Xunit;
 
 // The formatter keeps its callbacks in static fields, so tests run one at a time.
@@ -72,6 +73,32 @@ public class MainFormTests
             Assert.Equal(Color.ForestGreen.ToArgb(), bitmap.GetPixel(25, 10).ToArgb());
             Assert.NotEqual(Color.ForestGreen.ToArgb(), bitmap.GetPixel(75, 10).ToArgb());
             Assert.True(file.DrawDefault);
+        }
+    }
+
+    [Fact]
+    public void OptionsSavedWithOkReachTheNextFormat()
+    {
+        Settings options = Settings.Default;
+        try
+        {
+            using (var dialog = new OptionsForm())
+            {
+                options.Use_TAB_indent = true;
+                options.Text_for_Windows = false;
+                options.Destination_file_name_suffix = "_fmt";
+                dialog.Shown += (sender, e) => dialog.AcceptButton.PerformClick();
+                dialog.ShowDialog();
+            }
+            options.Reload();
+            string source = TempFile("book.txt", "It was a dark\nand stormy night.\nThe end.\n");
+            Assert.Equal("Completed: ~book_fmt.txt", FormatInWindow(source));
+            Assert.Equal("\tIt was a dark and stormy night.\n\n\tThe end.",
+                File.ReadAllText(Path.Combine(Path.GetDirectoryName(source), "~book_fmt.txt")));
+        }
+        finally
+        {
+            options.Reset();
         }
     }
 }
