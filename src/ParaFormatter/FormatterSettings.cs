@@ -84,7 +84,7 @@ namespace ParaFormatter
                 // extension; for "book.txt" with the default "~" prefix it becomes "~book.txt"
                 // beside the source.
                 _destinationFile = new FileInfo(((_destinationFile != null && _destinationFile.DirectoryName.Equals(""))? _destinationFile.DirectoryName : value.DirectoryName) + 
-                    Path.DirectorySeparatorChar + destinationFilenamePrefix + value.Name.Substring(0, value.Name.LastIndexOf(value.Extension)) + destinationFilenameSuffix + value.Extension);
+                    Path.DirectorySeparatorChar + destinationFilenamePrefix + Path.GetFileNameWithoutExtension(value.Name) + destinationFilenameSuffix + value.Extension);
             }
         }
         public string DestinationPrefix

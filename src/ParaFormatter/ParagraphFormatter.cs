@@ -81,10 +81,10 @@ namespace ParaFormatter
         #region Init functions
         private void InitialiseBuffers()
         {
-            // Both streams use a 2048 buffer size; OpenOrCreate on the destination means an
-            // existing longer file is opened rather than replaced.
+            // Both streams use a 2048 buffer size; Create on the destination replaces an existing
+            // file.
             br = new BufferedTextFileReader(_settings.SourceFile.FullName, FileMode.OpenOrCreate, FileShare.Read, 2048);
-            bw = new BufferedTextFileWriter(_settings.DestinationFile.FullName, FileMode.OpenOrCreate, FileShare.Write, 2048);
+            bw = new BufferedTextFileWriter(_settings.DestinationFile.FullName, FileMode.Create, FileShare.Write, 2048);
             buffer = new ArrayList();
         }
 
@@ -122,6 +122,12 @@ namespace ParaFormatter
         /// </summary>
         public void FormatParagraphs()
         {
+            // The guard is checked before the source and destination files are opened.
+            if (_settings.SourceFile.FullName.Equals(DestinationFile.FullName))
+            {
+                _synch.Invoke(h_error, new object[] { "Source and destination files cannot be the same: " + _settings.SourceFile.Name, _index });
+                return;
+            }
             // Buffers are opened before the stop check, so a formatter stopped beforehand still
             // opens both files.
             InitialiseBuffers();
@@ -135,6 +141,7 @@ namespace ParaFormatter
             bool startOfBuffer = true;
             bool prevDialog = false;
             bool firstProcessedParagraph = true;
+            bool endOfText = false;
 
             // The progress step below is one tenth of this length; for a length of 5000 each step
             // is 500 characters and reports 10, 20, ... 100.
@@ -144,19 +151,20 @@ namespace ParaFormatter
             char c;
             decimal lengthInterval = 0;
 
-            // The guard is checked after the source and destination streams are already open.
-            if (_settings.SourceFile.FullName.Equals(DestinationFile.FullName))
-            {
-                _synch.Invoke(h_error, new object[] { "Source and destination files cannot be the same: " + _settings.SourceFile.Name, _index });
-                return;
-            }
             // When the length is under 10 the interval is zero and no progress is reported.
             lengthInterval = (decimal)Convert.ToInt32(bufferReads / 10);
 
             
             //now read the full stream of text and add to our text buffer
-            while ((c = (char)br.Next()) > 0 && !_shouldStop)
+            while (((c = (char)br.Next()) > 0 || !endOfText) && !_shouldStop)
             {
+                // The end of the text closes the last paragraph as a line break after a sentence
+                // would.
+                if (c == 0)
+                {
+                    endOfText = true;
+                    c = '\n';
+                }
                 bufferProcessedCounter++;
                 // Characters above 176 are dropped before they are counted for whitespace or line
                 // handling.
@@ -209,9 +217,9 @@ namespace ParaFormatter
                     }
                     while (lastCharInBuffer >= 0 && isWhiteSpace(lastNonSpaceChar));
 
-                    // A line ending in a sentence terminator closes the paragraph; any other line
-                    // is joined to the next with a single space.
-                    if (isEndOfSentence(lastNonSpaceChar))
+                    // A line ending in a sentence terminator, or the end of the text, closes the
+                    // paragraph; any other line is joined to the next with a single space.
+                    if (isEndOfSentence(lastNonSpaceChar) || endOfText)
                     {
                         // prevDialog holds whether the paragraph before this one began with
                         // dialog; it is then recomputed for the paragraph being closed.
