@@ -30,7 +30,7 @@ public class MainFormTests
         }
     }
 
-    internal static string FormatInWindow(string source)
+    static string FormatInWindow(string source)
     {
         using (var form = new MainForm())
         {
