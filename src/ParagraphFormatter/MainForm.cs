@@ -46,7 +46,7 @@ namespace ParagraphFormatter
         /// A FormatterSettings filled from the saved options; the prefix and suffix are set
         /// before the source file, whose setter derives the destination name from them.
         /// </summary>
-        internal static FormatterSettings CreateSettings()
+        private static FormatterSettings CreateSettings()
         {
             Properties.Settings options = Properties.Settings.Default;
             return new FormatterSettings
