@@ -82,8 +82,8 @@ namespace ParaFormatter
                 _sourceFile = value; 
                 // The destination name is prefix + source name without extension + suffix +
                 // extension; for "book.txt" with the default "~" prefix it becomes "~book.txt"
-                // beside the source.
-                _destinationFile = new FileInfo(((_destinationFile != null && _destinationFile.DirectoryName.Equals(""))? _destinationFile.DirectoryName : value.DirectoryName) + 
+                // beside the source, or in the destination directory already chosen.
+                _destinationFile = new FileInfo(((_destinationFile != null && !_destinationFile.DirectoryName.Equals(""))? _destinationFile.DirectoryName : value.DirectoryName) + 
                     Path.DirectorySeparatorChar + destinationFilenamePrefix + Path.GetFileNameWithoutExtension(value.Name) + destinationFilenameSuffix + value.Extension);
             }
         }

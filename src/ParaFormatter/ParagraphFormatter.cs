@@ -83,7 +83,7 @@ namespace ParaFormatter
         {
             // Both streams use a 2048 buffer size; Create on the destination replaces an existing
             // file.
-            br = new BufferedTextFileReader(_settings.SourceFile.FullName, FileMode.OpenOrCreate, FileShare.Read, 2048);
+            br = new BufferedTextFileReader(_settings.SourceFile.FullName, FileMode.Open, FileShare.Read, 2048);
             bw = new BufferedTextFileWriter(_settings.DestinationFile.FullName, FileMode.Create, FileShare.Write, 2048);
             buffer = new ArrayList();
         }
@@ -129,10 +129,19 @@ namespace ParaFormatter
                 return;
             }
             // Buffers are opened before the stop check, so a formatter stopped beforehand still
-            // opens both files.
-            InitialiseBuffers();
+            // opens both files; those Reset opened are used as they are.
+            try
+            {
+                if (bw == null) InitialiseBuffers();
+            }
+            catch (Exception e)
+            {
+                _synch.Invoke(h_error, new object[] { e.Message, _index });
+                return;
+            }
+            // A failure while formatting is reported as an error.
             if(!_shouldStop)
-            Task.Factory.StartNew(()=>Format());
+            Task.Factory.StartNew(()=>Format()).ContinueWith(t => _synch.Invoke(h_error, new object[] { t.Exception.InnerException.Message, _index }), TaskContinuationOptions.OnlyOnFaulted);
         }
 
         private void Format()
@@ -204,9 +213,9 @@ namespace ParaFormatter
                 else if (c == '\n')
                 {
                     int lastCharInBuffer = buffer.Count - 1;
-                    // A buffer of two characters or fewer at a line break is skipped, so a blank
-                    // line does not by itself end a paragraph.
-                    if (lastCharInBuffer <= 1) continue;
+                    // An empty buffer at a line break is skipped, so a blank line does not by
+                    // itself end a paragraph.
+                    if (lastCharInBuffer < 0) continue;
 
                     char lastNonSpaceChar;
                     // Walks back over trailing spaces to find the last real character;

@@ -81,11 +81,20 @@ public class FormatterTests
     [Theory]
     [InlineData("First line here.\nSecond line here.", "    First line here.\r\n\r\n    Second line here.")]
     [InlineData("One.\nTwo without a stop\n", "    One.\r\n\r\n    Two without a stop")]
-    public void TheEndOfTheTextClosesTheLastParagraph(string text, string expected)
+    [InlineData("I\nwent home.\nOK", "    I went home.\r\n\r\n    OK")]
+    public void ShortLinesAreJoinedAndTheEndOfTheTextClosesTheLastParagraph(string text, string expected)
     {
         string source = MainFormTests.TempFile("book.txt", text);
         Assert.Equal("Completed", Run(source, new FormatterSettings()));
         Assert.Equal(expected, Formatted(source));
+    }
+
+    [Fact]
+    public void AFailureWhileFormattingIsReported()
+    {
+        string source = MainFormTests.TempFile("book.txt", "Some text.\n");
+        // An indent character above 255 cannot be written as a byte.
+        Assert.NotEqual("Completed", Run(source, new FormatterSettings { indentParagraphChar = '\u2014' }));
     }
 
     [Theory]
@@ -94,5 +103,15 @@ public class FormatterTests
     public void DestinationIsPrefixNameSuffixExtension(string source, string destination)
     {
         Assert.Equal(destination, new FormatterSettings { SourceFile = new FileInfo(source) }.DestinationFile.Name);
+    }
+
+    [Fact]
+    public void AChosenDestinationDirectoryIsKeptForTheNextSource()
+    {
+        string chosen = Path.Combine(Path.GetTempPath(), "chosen");
+        var settings = new FormatterSettings { SourceFile = new FileInfo(Path.Combine(Path.GetTempPath(), "a.txt")) };
+        settings.DestinationDirectory = chosen;
+        settings.SourceFile = new FileInfo(Path.Combine(Path.GetTempPath(), "books", "book.txt"));
+        Assert.Equal(Path.Combine(chosen, "~book.txt"), settings.DestinationFile.FullName);
     }
 }
