@@ -161,7 +161,7 @@ namespace ParaFormatter
             decimal lengthInterval = 0;
 
             // When the length is under 10 the interval is zero and no progress is reported.
-            lengthInterval = (decimal)Convert.ToInt32(bufferReads / 10);
+            lengthInterval = Convert.ToInt32(bufferReads / 10);
 
             
             //now read the full stream of text and add to our text buffer
@@ -184,9 +184,9 @@ namespace ParaFormatter
 
                 #region Update formatting progress based on chars read at below 10% intervals
 
-                if (lengthInterval > 0 && (decimal)bufferProcessedCounter % lengthInterval == 0)
+                if (lengthInterval > 0 && bufferProcessedCounter % lengthInterval == 0)
                 {
-                    _progress = (int)(((decimal)bufferProcessedCounter / lengthInterval) * 10);
+                    _progress = (int)((bufferProcessedCounter / lengthInterval) * 10);
                     _progress = _progress > 100 ? 100 : _progress;
                     UpdateProgress(_progress);
                 }
@@ -291,8 +291,6 @@ namespace ParaFormatter
                         }
 
                         startOfBuffer = true;//reset assuming white space can always start a paragraph
-                        lastCharInBuffer = 0;
-
                         for (lastCharInBuffer = 0; lastCharInBuffer < buffer.Count; lastCharInBuffer++)//dump all the characters from this paragraph to file
                         {
                             // Each char is narrowed to a byte, so output is single-byte text;
@@ -386,8 +384,6 @@ namespace ParaFormatter
                                 }
 
                                 startOfBuffer = true;//reset assuming white space can always start a paragraph
-                                currentCharIndexInBuffer = 0;
-
                                 for (currentCharIndexInBuffer = 0; currentCharIndexInBuffer < buffer.Count; currentCharIndexInBuffer++)//dump all the characters from this paragraph to file
                                 {
                                     bw.Write(Convert.ToByte(buffer[currentCharIndexInBuffer]));
@@ -478,8 +474,7 @@ namespace ParaFormatter
             }
             set
             {
-                string val = value;
-                endOfSentenceArray = val.ToCharArray();
+                endOfSentenceArray = value.ToCharArray();
             }
         }
         
@@ -512,7 +507,7 @@ namespace ParaFormatter
         /// Setting Settings rebuilds the indent, sentence terminators and dialog sequences;
         /// assigning fields of the object later does not.
         /// </summary>
-        public FormatterSettings Settings { get { return _settings; } set { _settings = value;; InitialiseSettings(_settings); } }
+        public FormatterSettings Settings { get { return _settings; } set { _settings = value; InitialiseSettings(_settings); } }
 
         private bool isEndOfSentence(char c)
         {
