@@ -35,7 +35,7 @@ namespace ParaFormatter
         #endregion
 
         #region Private variables
-        char[,] forceSeqenceArray = new char[0, 0];
+        char[,] forceSequenceArray = new char[0, 0];
         char[] endOfSentenceArray = new char[0];
         FormatterSettings _settings = new FormatterSettings();
         bool _shouldStop;
@@ -154,14 +154,14 @@ namespace ParaFormatter
 
             // The progress step below is one tenth of this length; for a length of 5000 each step
             // is 500 characters and reports 10, 20, ... 100.
-            long bufferReads = br.Length();
+            long sourceLength = br.Length();
             long bufferProcessedCounter = 0;
 
             char c;
             decimal lengthInterval = 0;
 
             // When the length is under 10 the interval is zero and no progress is reported.
-            lengthInterval = Convert.ToInt32(bufferReads / 10);
+            lengthInterval = Convert.ToInt32(sourceLength / 10);
 
             
             //now read the full stream of text and add to our text buffer
@@ -317,15 +317,15 @@ namespace ParaFormatter
                     if (_settings.splitConsecutiveDialogs)
                     {
                         int currentCharIndexInBuffer = buffer.Count - 1;
-                        for (int i = 0; i < forceSeqenceArray.GetLength(0); i++)
+                        for (int i = 0; i < forceSequenceArray.GetLength(0); i++)
                         {
                             // Detects a delimiter, a space and the same delimiter, as in a closing
                             // quote directly followed by an opening quote, which starts a new
                             // paragraph.
                             if (currentCharIndexInBuffer > 2 &&
-                                c == forceSeqenceArray[i, 2]
-                                && (char)buffer[buffer.Count - 2] == forceSeqenceArray[i, 1]
-                                && (char)buffer[buffer.Count - 3] == forceSeqenceArray[i, 0])
+                                c == forceSequenceArray[i, 2]
+                                && (char)buffer[buffer.Count - 2] == forceSequenceArray[i, 1]
+                                && (char)buffer[buffer.Count - 3] == forceSequenceArray[i, 0])
                             {
                                 bool thisParaHasDialog = prevDialog;
                                 prevDialog = false;
@@ -378,7 +378,7 @@ namespace ParaFormatter
 
                                 // Drops the last two characters of the matched sequence so the
                                 // closing delimiter stays with the paragraph being written.
-                                for (int j = 1; j < forceSeqenceArray.GetLength(1); j++)
+                                for (int j = 1; j < forceSequenceArray.GetLength(1); j++)
                                 {
                                     buffer.RemoveAt(buffer.Count - 1);
                                 }
@@ -393,9 +393,9 @@ namespace ParaFormatter
 
                                 // Seeds the new paragraph with the space (only when spaces are
                                 // kept) and the opening delimiter removed above.
-                                for (int j = 1; j < forceSeqenceArray.GetLength(1); j++)
+                                for (int j = 1; j < forceSequenceArray.GetLength(1); j++)
                                 {
-                                    char ch = forceSeqenceArray[i, j];
+                                    char ch = forceSequenceArray[i, j];
                                     if (!_settings.reduceWhiteSpaces && isWhiteSpace(ch) || !isWhiteSpace(ch))
                                     {
                                         buffer.Add(ch);
@@ -442,11 +442,11 @@ namespace ParaFormatter
             bool currNoDialogPrevNotDialog = !prevDialog && !currentDialog;
             bool currDialogPrevDialog = prevDialog && currentDialog;
             // True when exactly one of the two paragraphs starts with dialog.
-            bool isCurrConsecReg = !(currNoDialogPrevNotDialog) && !(currDialogPrevDialog);
+            bool onlyOneHasDialog = !(currNoDialogPrevNotDialog) && !(currDialogPrevDialog);
 
             // With spacePararaphs, a blank line separates paragraphs unless both start with
             // dialog; two dialog paragraphs are separated only when keepDialogsTogether is off.
-            if(currNoDialogPrevNotDialog || isCurrConsecReg)
+            if(currNoDialogPrevNotDialog || onlyOneHasDialog)
             {
                 if (_settings.spacePararaphs)
                 {
@@ -489,13 +489,13 @@ namespace ParaFormatter
                 dialogDelimiterArray = value.ToCharArray();
                 // Each row is one split sequence: delimiter, space, same delimiter; for the
                 // default "'\"-" that gives three rows.
-                forceSeqenceArray = new char[dialogDelimiterArray.Length, 3];
+                forceSequenceArray = new char[dialogDelimiterArray.Length, 3];
 
                 for (int i = 0; i < dialogDelimiterArray.Length; i++)
                 {
-                    forceSeqenceArray[i, 0] = dialogDelimiterArray[i];
-                    forceSeqenceArray[i, 1] = ' ';
-                    forceSeqenceArray[i, 2] = dialogDelimiterArray[i];
+                    forceSequenceArray[i, 0] = dialogDelimiterArray[i];
+                    forceSequenceArray[i, 1] = ' ';
+                    forceSequenceArray[i, 2] = dialogDelimiterArray[i];
                 }
             }
         }
